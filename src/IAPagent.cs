@@ -216,7 +216,7 @@ public static class IAPagent
 		if(FuseAPI.init){
 			
 		FuseAPI_Android.RegisterInAppPurchase(
-			FuseAPI.PurchaseState.PURCHASED,
+			FuseMisc.IAPState.PURCHASED,
 			purchaseToken,
 			purchaseProduct,
 			_orderID,
@@ -254,7 +254,7 @@ public static class IAPagent
 		
 		
 		string aux = GetPrice(_shopItem.GetItemName());
-		
+		aux = aux.Replace(",",".");
 		if(Application.systemLanguage == SystemLanguage.English || Application.systemLanguage == SystemLanguage.Portuguese
 			|| Application.systemLanguage == SystemLanguage.Korean || Application.systemLanguage == SystemLanguage.Chinese
 			|| Application.systemLanguage == SystemLanguage.Japanese)
@@ -265,7 +265,7 @@ public static class IAPagent
 		}
 		
 		FuseAPI_Android.RegisterInAppPurchase(
-			FuseAPI.PurchaseState.CANCELED,
+			FuseMisc.IAPState.CANCELED,
 			_shopItem.GetItemNameAsString(),
 			pvi.ItemId,
 			"purchase.orderId",
@@ -402,7 +402,7 @@ public static class IAPagent
 	
 	
 	public static void initializeStore(){
-		
+		SoomlaStore.Initialize(new IAPassetsSoomla());
 	}
 	
 		public static void CheckNonConsumableItems(string itemID){
