@@ -96,7 +96,7 @@ public class CheckCloudSave : OnStateLoadedListener {
 				}else{
 					if(cloudFileExist){
 						cloudData = data;
-						SaveSystem.OverWriteSave(cloudData);
+						OverWriteLocalWithCloud();
 					}
 				}
 			}else{

@@ -8,7 +8,7 @@ public class ZalrizoStuffInit : MonoBehaviour {
 		// Offers must be set up and Terms callbacks registered before the Terms session starts.
 		// The component removes itself so this runs once.
 		ZalrizoStuff.Awake();
-		Terms.initialiseTermsSession(preCoppa, false, Terms.ComplianceLevel.AGE_SENSETIVE);
+		Terms.initialiseTermsSession(preCoppa, false, compilanceLevel);
 		Destroy(this);
 	}
 }

@@ -54,6 +54,9 @@ public class CloudSaveTests
 		Assert.Equal(Bytes("cloud/slot0"), Bytes("save.dat"));
 		Assert.Equal(70, CommandPoints.count);
 		Assert.True(SaveSystem.gameLoaded);
+		Assert.Equal(Bytes("cloud/slot1"), Bytes("soldiers.dat"));
+		Assert.True(BuyNotificator.specialistsUnlocked);
+		Assert.True(CheckCloudSave.done);
 	}
 
 	[Fact]
