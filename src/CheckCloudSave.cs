@@ -33,11 +33,11 @@ public class CheckCloudSave : OnStateLoadedListener {
 
 		// loaded is static and never reset, so the main slot is requested at most once per run
 		// even though Update keeps polling.
-		if(GooglePlayGames.PlayGamesPlatform.Instance.IsAuthenticated() && !loaded)
+		if(PlayGamesPlatform.Instance.IsAuthenticated() && !loaded)
 		{
 			loaded = true;
 			SaveSystem.gameLoaded = false;
-			((PlayGamesPlatform)GooglePlayGames.PlayGamesPlatform.Instance).LoadState(SaveSystem.saveSlotNumber, this);
+			PlayGamesPlatform.Instance.LoadState(SaveSystem.saveSlotNumber, this);
 		}
 
 	}
@@ -66,7 +66,7 @@ public class CheckCloudSave : OnStateLoadedListener {
 			SaveSystem.OverWriteSave(cloudData);
 			SaveSystem.AreLocalAndCloudFilesEqual(cloudData);
 			loadingSoldiers = true;
-			((PlayGamesPlatform)GooglePlayGames.PlayGamesPlatform.Instance).LoadState(SaveSystem.soldiersSaveSlotNumber, this);
+			PlayGamesPlatform.Instance.LoadState(SaveSystem.soldiersSaveSlotNumber, this);
 		}
 	}
 
