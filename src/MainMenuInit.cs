@@ -19,6 +19,6 @@ public class MainMenuInit : MonoBehaviour {
 	}
 
 	void OnApplicationQuit () {
-		ZalrizoStuff.OnApplciationExit();
+		ZalrizoStuff.OnApplicationExit();
 	}
 }

@@ -16,7 +16,7 @@ public class RewardVideoButtonLogic : MonoBehaviour
 	private readonly float zHide = 5000;
 	
 	private void Awake(){
-		if(!ZalrizoStuff.telemeryAllowed && !ZalrizoStuff.canShowUI){	// because we are waiting for terms acceptance to possibly show UI, then we need to remove this button.
+		if(!ZalrizoStuff.telemetryAllowed && !ZalrizoStuff.canShowUI){	// because we are waiting for terms acceptance to possibly show UI, then we need to remove this button.
 			Destroy(transform.parent.gameObject);	
 			return;
 		}
@@ -32,7 +32,7 @@ public class RewardVideoButtonLogic : MonoBehaviour
 	private void Update(){
 		// because we removed the behaviour of having ww show video popup... we dont want to bother with terms accepting
 		if(doWeNeedLateTermsCheck && !ZalrizoStuff.canShowUI){
-			if(!ZalrizoStuff.telemeryAllowed){
+			if(!ZalrizoStuff.telemetryAllowed){
 				Destroy(transform.parent.gameObject);
 				// this destruction command will destroy the RV button object in my AnimatedSceneHandler, not the whole video thing. 
 				return;

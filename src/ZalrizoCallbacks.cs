@@ -27,8 +27,8 @@ public class ZalrizoCallbacks : MonoBehaviour {
 		ZalrizoStuff.canShowUI = false;
 		
 		// The age verification requirement has been met, so player telemetry is allowed
-		ZalrizoStuff.telemeryAllowed = true;
-		Debug.Log("[OffersTestMenu] OnAgeVerificationCriteriaMet, telemeryAllowed=" + ZalrizoStuff.telemeryAllowed);
+		ZalrizoStuff.telemetryAllowed = true;
+		Debug.Log("[OffersTestMenu] OnAgeVerificationCriteriaMet, telemetryAllowed=" + ZalrizoStuff.telemetryAllowed);
 	}
 	
 	public void OnAgeVerificationCriteriaNotMet (string message) 

@@ -5,7 +5,7 @@ public static class ZalrizoStuff {
 	static bool useCustomSkin = false;
 	
 	public static bool canShowUI;
-	public static bool telemeryAllowed;
+	public static bool telemetryAllowed;
 	
 	public static void Awake() {
 		useCustomSkin = false;
@@ -47,7 +47,7 @@ public static class ZalrizoStuff {
 	/// <summary>
 	/// Both sessions are closed together because both are opened at startup.
 	/// </summary>
-	public static void OnApplciationExit(){
+	public static void OnApplicationExit(){
 		Offers.closeOffersSession();
 		Terms.closeTermsSession();
 	}

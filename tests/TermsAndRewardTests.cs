@@ -22,13 +22,13 @@ public class TermsAndRewardTests
 	[InlineData(8, false)]
 	public void AgeGateAnswerDecidesTelemetryAndTheRewardButton(int age, bool allowed)
 	{
-		ZalrizoStuff.telemeryAllowed = false;
+		ZalrizoStuff.telemetryAllowed = false;
 		StartWithRewardVideo();
 		Assert.True(ZalrizoStuff.canShowUI);
 		Game.Frames(1);
 		Terms.answerAgeGate(age);
 		Assert.False(ZalrizoStuff.canShowUI);
-		Assert.Equal(allowed, ZalrizoStuff.telemeryAllowed);
+		Assert.Equal(allowed, ZalrizoStuff.telemetryAllowed);
 		Game.Frames(1);
 		Assert.Equal(allowed, GameObject.Find("RewardVideo") != null);
 	}
