@@ -19,11 +19,11 @@ public class InGameButtonSpecialDrag : MonoBehaviour {
 		IUIObject uio = (IUIObject) GetComponent(typeof(IUIObject));
 		uio.AddInputDelegate(MyDelegate);
 
-		GameObject test = GameObject.FindGameObjectWithTag("Features");
+		GameObject features = GameObject.FindGameObjectWithTag("Features");
 		// Without a Features-tagged object soldierShoot stays null and the drag handler would
 		// fail.
-		if(test != null){
-			soldierShoot = test.GetComponent("SoldierShoot") as SoldierShoot;
+		if(features != null){
+			soldierShoot = features.GetComponent("SoldierShoot") as SoldierShoot;
 		}
 
 	}
